@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class Logo : MonoBehaviour
+{
+	void Start ()
+	{
+	
+	}
+
+	/// <summary>
+	/// Each step's oncomplete starts the next: Kids, Fun, Studio, hat animation, menu slide-in,
+	/// then menu objects.
+	/// </summary>
+	public void StartLogo()
+	{
+		iTween.ScaleTo(GameObject.Find("Kids"), iTween.Hash("x",1f,"y",1f,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","ScaleFun","oncompletetarget",gameObject));
+	}
+
+	void ScaleFun()
+	{
+		iTween.ScaleTo(GameObject.Find("Fun"), iTween.Hash("x",1f,"y",1f,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","ScaleStudio","oncompletetarget",gameObject));
+	}
+
+	void ScaleStudio()
+	{
+		iTween.ScaleTo(GameObject.Find("Studio"), iTween.Hash("x",1f,"y",1f,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","AnimHat","oncompletetarget",gameObject));
+	}
+
+	void AnimHat()
+	{
+		GameObject.Find("HatAnim").GetComponent<tk2dSpriteAnimator>().Play();
+		// Assigning with = replaces any earlier completion handler on this animator, so
+		// LoadNextObject is the only one that runs.
+		GameObject.Find("HatAnim").GetComponent<tk2dSpriteAnimator>().AnimationCompleted = (LoadNextObject);
+	}
+	
+	void LoadNextObject (tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	{
+
+		// The menu slides to the world origin, and its objects start only when this move
+		// completes.
+		iTween.MoveTo(GameObject.Find("MainMenu"), iTween.Hash("position",new Vector3(0,0,0),"easeType",iTween.EaseType.linear,"time",1f,"oncomplete","StartMenu","oncompletetarget",gameObject));
+	}
+
+	void StartMenu()
+	{
+		GameObject.Find("MenuObj").GetComponent<MainMenu>().StartMenuObjects();
+	                              
+	}
+}
