@@ -357,9 +357,9 @@ public class Drag : MonoBehaviour {
 								DestroyObject(GameObject.Find ("Spoon").GetComponent<BoxCollider>());
 								gameObject.transform.localPosition =new Vector3(0.8f,0.24f,00f);
 								GameObject.Find ("SugarMelting").GetComponent<SugarMelting>().third2Spoon();
-								GameManager.Instance.Sugar2set = false;
-								GameManager.Instance.spoon4up = false;
-								GameManager.Instance.spoon4down = false;
+								GameManager.Instance.Sugar3set = false;
+								GameManager.Instance.spoon6up = false;
+								GameManager.Instance.spoon6down = false;
 							}
 						}
 					}
