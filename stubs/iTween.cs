@@ -73,11 +73,13 @@ public class iTween : MonoBehaviour
 			Vector3 way = to - from;
 			duration = args.ContainsKey("speed") ? (float)Math.Sqrt(way.x * way.x + way.y * way.y + way.z * way.z) / Number("speed", 1f) : Number("time", 1f);
 		}
-		float t = duration > 0f ? Math.Min(1f, (elapsed - delay) / duration) : 1f;
-		float e = Ease(args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear, t);
-		Value = new Vector3(from.x + (to.x - from.x) * e, from.y + (to.y - from.y) * e, from.z + (to.z - from.z) * e);
-		if (t < 1f)
+		float t = duration > 0f ? (elapsed - delay) / duration : 1f;
+		if (t < 1f) {
+			float e = Ease(args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear, t);
+			Value = new Vector3(from.x + (to.x - from.x) * e, from.y + (to.y - from.y) * e, from.z + (to.z - from.z) * e);
 			return;
+		}
+		Value = to;
 		if (args.ContainsKey("looptype") && (LoopType)args["looptype"] == LoopType.loop) {
 			elapsed = delay;
 			return;
@@ -106,8 +108,6 @@ public class iTween : MonoBehaviour
 
 	static float Ease(EaseType type, float t)
 	{
-		if (t >= 1f)
-			return 1f;
 		if (type == EaseType.easeOutElastic)
 			return (float)(Math.Pow(2, -10 * t) * Math.Sin((t * 10 - 0.75) * (2 * Math.PI / 3)) + 1);
 		if (type != EaseType.easeOutBounce)
