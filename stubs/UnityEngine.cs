@@ -337,7 +337,7 @@ namespace UnityEngine
 		{
 			time += Time.deltaTime;
 			List<MonoBehaviour> fresh;
-			while ((fresh = Behaviours().FindAll(b => !b.started)).Count > 0)
+			while ((fresh = Behaviours().FindAll(b => !b.started && !b.dying)).Count > 0)
 				foreach (MonoBehaviour b in fresh) {
 					b.started = true;
 					Call(b, "Start", null);
