@@ -403,16 +403,21 @@ namespace UnityEngine
 		/// <summary>Objects without a live BoxCollider get no mouse messages.</summary>
 		static void Mouse(string message)
 		{
-			BoxCollider collider = mouseTarget == null ? null : mouseTarget.GetComponent<BoxCollider>();
-			if (collider != null && !collider.dying)
+			if (mouseTarget != null && LiveCollider(mouseTarget) != null)
 				mouseTarget.SendMessage(message);
+		}
+
+		static BoxCollider LiveCollider(GameObject o)
+		{
+			BoxCollider box = o.GetComponent<BoxCollider>();
+			return box == null || box.dying ? null : box;
 		}
 
 		/// <summary>The BoxCollider spans position + center, ± size × localScale / 2.</summary>
 		static bool Holds(GameObject o)
 		{
-			BoxCollider box = o.GetComponent<BoxCollider>();
-			if (box == null || box.dying)
+			BoxCollider box = LiveCollider(o);
+			if (box == null)
 				return false;
 			Vector3 middle = o.transform.position + box.center;
 			Vector3 scale = o.transform.localScale;
