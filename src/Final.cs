@@ -77,8 +77,8 @@ public class Final : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		// With speed set, a turn of -1080 degrees at 300 degrees per second takes 3.6 seconds and
 		// then loops until truckSt stops it.
-		iTween.RotateTo(GameObject.Find("Tyre1"), iTween.Hash ("z", -1080f, "loopType", iTween.LoopType.loop, "speed", 300f, "easeType", iTween.EaseType.linear));
-		iTween.RotateTo(GameObject.Find("Tyre2"), iTween.Hash ("z", -1080f, "loopType", iTween.LoopType.loop, "speed", 300f, "easeType", iTween.EaseType.linear));
+		iTween.RotateAdd(GameObject.Find("Tyre1"), iTween.Hash ("z", -1080f, "loopType", iTween.LoopType.loop, "speed", 300f, "easeType", iTween.EaseType.linear));
+		iTween.RotateAdd(GameObject.Find("Tyre2"), iTween.Hash ("z", -1080f, "loopType", iTween.LoopType.loop, "speed", 300f, "easeType", iTween.EaseType.linear));
 	}
 
 	/// <summary>

@@ -38,7 +38,7 @@ public class iTween : MonoBehaviour
 		Launch(target, args, Kind.scale);
 	}
 
-	public static void RotateTo(GameObject target, Hashtable args)
+	public static void RotateAdd(GameObject target, Hashtable args)
 	{
 		Launch(target, args, Kind.rotate);
 	}
@@ -70,6 +70,8 @@ public class iTween : MonoBehaviour
 			to.x = Number("x", to.x);
 			to.y = Number("y", to.y);
 			to.z = Number("z", to.z);
+			if (kind == Kind.rotate)
+				to = new Vector3(from.x + Number("x", 0f), from.y + Number("y", 0f), from.z + Number("z", 0f));
 			Vector3 way = to - from;
 			duration = args.ContainsKey("speed") ? (float)Math.Sqrt(way.x * way.x + way.y * way.y + way.z * way.z) / Number("speed", 1f) : Number("time", 1f);
 		}

@@ -25,7 +25,7 @@ public class FinalTests : GameTest
 		float truck = Find("Truck").transform.position.x;
 		Assert.InRange(truck, 2f, 40f);
 		Assert.InRange(Find("tk2dCamera").transform.position.x, truck - 1.7f, truck - 1.5f);
-		Assert.NotEqual(0f, Find("Tyre1").transform.eulerAngles.z);
+		Assert.InRange(Find("Tyre1").transform.eulerAngles.z, -1080f, -600f);
 		Do("wait 10");
 		AssertAt("Truck", 40.95f, -1.18f);
 		AssertAt("tk2dCamera", 39.29f, 0f);
